@@ -73,6 +73,10 @@ namespace CallBackMode
             CamCtl,       // camera controll property type
         }
 
+        //Property types as the int type argument
+        public const int VideoProcAmp = (int)PropType.ProcAmp;
+        public const int CameraControl = (int)PropType.CamCtl;
+
         //Open Status
         public enum OpenStatus
         {

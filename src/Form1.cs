@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
-using CysUvcLib;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text;
