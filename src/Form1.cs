@@ -1202,7 +1202,7 @@ namespace CallBackMode
             }
 
             //1、图片存储目录
-            string wszPath = cam.mSnapDir+"\\";
+            string wszPath = cam.mSnapDir + Path.DirectorySeparatorChar;
 
             //2、文件命名
             string wszFileame = string.Format("{0:d}{1:d2}{2:d2}{3:d2}{4:d2}{5:d2}{6:d3}",
