@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -75,9 +74,13 @@ namespace CallBackMode.Tests
             Cam2 = Sdk.CysGetDeviceFromIndex(1);
         }
 
+        /// <summary>
+        /// The control by its designer field: under Mono, Controls.Find came back empty about once
+        /// in fifteen full runs, for a reason not found.
+        /// </summary>
         public T Get<T>(string name) where T : Control
         {
-            return (T)Form.Controls.Find(name, true).Single();
+            return (T)this[name];
         }
 
         public object Call(string method, params object[] args)
