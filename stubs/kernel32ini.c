@@ -115,13 +115,13 @@ int GetPrivateProfileStringW(const wchar16 *wszSection, const wchar16 *wszKey, c
                              wchar16 *wszValue, int size, const wchar16 *wszPath)
 {
     char *path = path_utf8(wszPath), *section = to_utf8(wszSection), *key = to_utf8(wszKey);
-    char *found = NULL;
+    char *sec = trim(section), *name = trim(key), *found = NULL;
     int count, in = 0, any;
     char **lines = read_lines(path, &count);
     for (int i = 0; i < count && !found; i++) {
-        int hit = is_section(lines[i], trim(section), &any);
+        int hit = is_section(lines[i], sec, &any);
         if (any) in = hit;
-        else if (in) found = key_value(lines[i], trim(key));
+        else if (in) found = key_value(lines[i], name);
     }
     int n;
     if (found) {
@@ -142,15 +142,15 @@ int WritePrivateProfileStringW(const wchar16 *wszSection, const wchar16 *wszKey,
                                const wchar16 *wszPath)
 {
     char *path = path_utf8(wszPath), *section = to_utf8(wszSection), *key = to_utf8(wszKey);
-    char *value = to_utf8(wszValue);
+    char *value = to_utf8(wszValue), *sec = trim(section), *name = trim(key);
     int count, in = 0, any, replace = -1, insert = -1;
     char **lines = read_lines(path, &count);
     for (int i = 0; i < count && replace < 0; i++) {
-        int hit = is_section(lines[i], trim(section), &any);
+        int hit = is_section(lines[i], sec, &any);
         char *old;
         if (any) in = hit;
         if (in && (any || trim(lines[i])[0])) insert = i + 1; /* after the section's last line */
-        if (!any && in && (old = key_value(lines[i], trim(key)))) {
+        if (!any && in && (old = key_value(lines[i], name))) {
             replace = i;
             free(old);
         }
@@ -159,12 +159,12 @@ int WritePrivateProfileStringW(const wchar16 *wszSection, const wchar16 *wszKey,
     FILE *f = fopen(path, "wb");
     if (f) {
         for (int i = 0; i <= count; i++) {
-            if (i == insert && replace < 0) fprintf(f, "%s=%s\n", trim(key), value);
+            if (i == insert && replace < 0) fprintf(f, "%s=%s\n", name, value);
             if (i == count) break;
-            if (i == replace) fprintf(f, "%s=%s\n", trim(key), value);
+            if (i == replace) fprintf(f, "%s=%s\n", name, value);
             else fprintf(f, "%s\n", lines[i]);
         }
-        if (insert < 0) fprintf(f, "[%s]\n%s=%s\n", trim(section), trim(key), value);
+        if (insert < 0) fprintf(f, "[%s]\n%s=%s\n", sec, name, value);
         ok = fclose(f) == 0;
     }
     free_lines(lines, count);
