@@ -1272,6 +1272,8 @@ namespace CallBackMode
             {
                 pbSnapShow.Image.Dispose();
             }
+            //垂直翻转
+            bf.RotateFlip(RotateFlipType.Rotate180FlipX);
             pbSnapShow.Image = bf;
 
             //获取保存路径
@@ -1305,8 +1307,6 @@ namespace CallBackMode
             // The same quality value is passed whichever encoder was chosen.
             myEncoderParameters.Param[0] = myEncoderParameter;
             
-            //垂直翻转
-            bf.RotateFlip(RotateFlipType.Rotate180FlipX);
             bf.Save(path, myImageCodecInfo, myEncoderParameters);
         }
 

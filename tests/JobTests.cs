@@ -263,6 +263,19 @@ namespace CallBackMode.Tests
                 string button = Path.Combine(app.Dir, "button");
                 Environment.SetEnvironmentVariable("CYSUVC_BUTTON", button);
                 app.Stream(0);
+                // Whether the snapshot box's picture has the white band at the top when it is set.
+                bool? upright = null;
+                PictureBox snap = app.Get<PictureBox>("pbSnapShow");
+                snap.Invalidated += (s, e) =>
+                {
+                    Bitmap shown = (Bitmap)snap.Image;
+                    if (upright != null || shown == null)
+                    {
+                        return;
+                    }
+                    upright = shown.GetPixel(shown.Width / 2, 10).ToArgb() == Color.White.ToArgb()
+                        && shown.GetPixel(shown.Width / 2, shown.Height - 10).ToArgb() != Color.White.ToArgb();
+                };
                 File.WriteAllText(button, "");
 
                 Form box = null;
@@ -271,6 +284,7 @@ namespace CallBackMode.Tests
                 Assert.Equal("检测到硬件按键", text);
                 box.Invoke((MethodInvoker)box.Close);
                 Assert.True(App.PumpUntil(() => app.Files("*.jpg").Length == 1));
+                Assert.True(upright);
             }
         }
 
