@@ -232,6 +232,7 @@ namespace CallBackMode
             this.ckShowFps.TabIndex = 9;
             this.ckShowFps.Text = "显示帧率";
             this.ckShowFps.UseVisualStyleBackColor = true;
+            this.ckShowFps.CheckedChanged += new System.EventHandler(this.ckShowFps_CheckedChanged);
             // 
             // label8
             // 

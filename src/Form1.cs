@@ -1782,7 +1782,17 @@ namespace CallBackMode
 
             if (ckShowFps.Checked != isShowFps)
             {
+                this.ckShowFps.CheckedChanged -= new EventHandler(this.ckShowFps_CheckedChanged);
                 ckShowFps.Checked = isShowFps;
+                this.ckShowFps.CheckedChanged += new EventHandler(this.ckShowFps_CheckedChanged);
+            }
+        }
+
+        private void ckShowFps_CheckedChanged(object sender, EventArgs e)
+        {
+            if (mSelectedCam != null)
+            {
+                mSelectedCam.mIsShowFps = ckShowFps.Checked;
             }
         }
 

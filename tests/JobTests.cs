@@ -203,6 +203,15 @@ namespace CallBackMode.Tests
                 {
                     Assert.True(GreenYellowPixels(bmp) > 20);
                 }
+
+                // Selecting the same window again keeps the box ticked and the rate drawn.
+                MouseDown(pb, 5, 5);
+                Assert.True(app.Get<CheckBox>("ckShowFps").Checked);
+                App.Pump(300);
+                using (Bitmap bmp = Shot(pb))
+                {
+                    Assert.True(GreenYellowPixels(bmp) > 20);
+                }
             }
         }
 
