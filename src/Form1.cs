@@ -504,8 +504,12 @@ namespace CallBackMode
                     // must fit in mImageBufferSizeMax bytes.
                     Marshal.Copy(pBuffer, cam.mImgBuf, 0, lBufferSize);
                 }
-                //刷新到显示窗体
-                cam.window.Invalidate();
+                //刷新到显示窗体: a control is only safe to touch on the UI thread, so the repaint is
+                // handed there. Once the window is closed there is no handle to hand it to.
+                if (cam.window.IsHandleCreated)
+                {
+                    cam.window.BeginInvoke(new MethodInvoker(cam.window.Invalidate));
+                }
             }
         }
 

@@ -154,6 +154,9 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // The threads on which the preview window is invalidated while it streams.
+                var threads = new System.Collections.Concurrent.ConcurrentBag<int>();
+                app.Get<PictureBox>("pbPreview8").Invalidated += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
                 app.Stream(0);
                 Button bt = app.Get<Button>("btStartPreview");
                 Assert.Equal(1, Sdk.CysGetVideoStatus(app.Cam1));
@@ -164,6 +167,8 @@ namespace CallBackMode.Tests
                     Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(bmp.Width / 2, 10).ToArgb());
                     Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(bmp.Width / 2, bmp.Height - 10).ToArgb());
                 }
+                Assert.NotEmpty(threads);
+                Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
 
                 app.Click("btStartPreview");
                 Assert.Equal(0, Sdk.CysGetVideoStatus(app.Cam1));
