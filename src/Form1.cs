@@ -648,11 +648,15 @@ namespace CallBackMode
                 cam.mEventSnap.Set();
 
                 // A still that was not triggered by TrigStill comes from the camera itself. It is
-                // saved through the same SnapShot path.
+                // saved through the same SnapShot path. This callback runs on the camera's thread,
+                // so the message box and SnapShot, which changes pbSnapShow, go to the UI thread.
                 if (!isSoftwareTrig)
                 {
-                    MessageBox.Show("检测到硬件按键");
-                    SnapShot(cam);
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show("检测到硬件按键");
+                        SnapShot(cam);
+                    }));
                 }
             }
 

@@ -279,26 +279,42 @@ namespace CallBackMode.Tests
                 app.Stream(0);
                 // Whether the snapshot box's picture has the white band at the top when it is set.
                 bool? upright = null;
+                int thread = 0;
                 PictureBox snap = app.Get<PictureBox>("pbSnapShow");
                 snap.Invalidated += (s, e) =>
                 {
                     Bitmap shown = (Bitmap)snap.Image;
+                    thread = thread == 0 ? System.Threading.Thread.CurrentThread.ManagedThreadId : thread;
                     if (upright != null || shown == null)
                     {
                         return;
                     }
-                    upright = shown.GetPixel(shown.Width / 2, 10).ToArgb() == Color.White.ToArgb()
-                        && shown.GetPixel(shown.Width / 2, shown.Height - 10).ToArgb() != Color.White.ToArgb();
+                    // Two points two bars apart: only the band, not the sliding bars, is white at both.
+                    upright = shown.GetPixel(shown.Width / 4, 10).ToArgb() == Color.White.ToArgb()
+                        && shown.GetPixel(shown.Width / 2, 10).ToArgb() == Color.White.ToArgb();
                 };
+                // The message box is modal on the UI thread, so it is found and closed from a timer
+                // that ticks inside its loop.
+                object text = null;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != app.Form);
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                        box.Close();
+                    }
+                };
+                timer.Start();
                 File.WriteAllText(button, "");
 
-                Form box = null;
-                Assert.True(App.PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != app.Form)) != null));
-                object text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                Assert.Equal("检测到硬件按键", text);
-                box.Invoke((MethodInvoker)box.Close);
                 Assert.True(App.PumpUntil(() => app.Files("*.jpg").Length == 1));
+                timer.Dispose();
+                Assert.Equal("检测到硬件按键", text);
                 Assert.True(upright);
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, thread);
             }
         }
 
