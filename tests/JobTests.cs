@@ -277,18 +277,18 @@ namespace CallBackMode.Tests
                 string button = Path.Combine(app.Dir, "button");
                 Environment.SetEnvironmentVariable("CYSUVC_BUTTON", button);
                 app.Stream(0);
-                // Whether the snapshot box's picture has the white band at the top when it is set.
+                // Whether the snapshot box's picture has the white band at the top when it is set, and on which thread.
                 bool? upright = null;
                 int thread = 0;
                 PictureBox snap = app.Get<PictureBox>("pbSnapShow");
                 snap.Invalidated += (s, e) =>
                 {
                     Bitmap shown = (Bitmap)snap.Image;
-                    thread = thread == 0 ? System.Threading.Thread.CurrentThread.ManagedThreadId : thread;
                     if (upright != null || shown == null)
                     {
                         return;
                     }
+                    thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
                     // Two points two bars apart: only the band, not the sliding bars, is white at both.
                     upright = shown.GetPixel(shown.Width / 4, 10).ToArgb() == Color.White.ToArgb()
                         && shown.GetPixel(shown.Width / 2, 10).ToArgb() == Color.White.ToArgb();
