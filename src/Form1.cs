@@ -176,11 +176,12 @@ namespace CallBackMode
             {
                 foreach (var info in mCamsInfos)
                 {
-                    // If the selected camera is still connected, the method returns here.
-                    // mSelectedCam stays as it was, whichever index was chosen.
+                    // A selected camera that is still connected stays open. Only one that is gone
+                    // is closed below, and the chosen index is selected either way.
                     if (info.DisplayName == cam.DisplayName)
                     {//选中相机
-                        return;
+                        cam = null;
+                        break;
                     }
                 }
 
@@ -299,6 +300,14 @@ namespace CallBackMode
 
             //枚举相机支持的媒体格式
             EnumMediatypes(cam);
+
+            // A camera already set up and streaming (chosen again, or by 刷新) keeps its buffers,
+            // event and callbacks: its thread writes into them, and a buffer set to null below
+            // would crash it.
+            if (cam.mImgBuf != null && CysUvcLib.GetVideoStatus(pCam) != 0)
+            {
+                return;
+            }
 
             //释放缓存
             if (cam.mImgBuf != null) { cam.mImgBuf = null; }

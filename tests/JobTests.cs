@@ -84,6 +84,11 @@ namespace CallBackMode.Tests
                 app.Click("btRefreshDevice");
                 Assert.Equal(3, cb.Items.Count);
                 Assert.Equal(1, cb.SelectedIndex);
+                // While the camera streams, a refresh keeps the buffer that its thread copies into.
+                app.Click("btStartPreview");
+                byte[] frame = app.Selected.mImgBuf;
+                app.Click("btRefreshDevice");
+                Assert.Same(frame, app.Selected.mImgBuf);
 
                 Environment.SetEnvironmentVariable("CYSUVC_CAMERAS", "1");
                 app.Click("btRefreshDevice");
@@ -110,6 +115,13 @@ namespace CallBackMode.Tests
                 Assert.Contains("1280 × 720", app.Get<ComboBox>("cbStreamingRes").Items.Cast<string>());
                 Assert.Equal(BorderStyle.Fixed3D, app.Get<PictureBox>("pbPreview8").BorderStyle);
                 Assert.Same(app.Selected, ((Form1.VideoWindow)((System.Collections.IList)app["mVideoWindows"])[0]).Cam);
+
+                // Another camera chosen takes the window; the first, still plugged in, stays open.
+                app.Choose(1);
+                Assert.Equal(app.Cam2, app.Selected.mDevPtr);
+                Assert.Equal(1, app.Get<ComboBox>("cbDevice").SelectedIndex);
+                Assert.Equal(1, Sdk.CysGetOpenStatus(app.Cam2));
+                Assert.Equal(1, Sdk.CysGetOpenStatus(app.Cam1));
             }
         }
 
