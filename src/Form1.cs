@@ -602,10 +602,12 @@ namespace CallBackMode
                     {
                         //构建Bitmap复制原图
                         bf2 = new Bitmap(bf);
+                        bf.Dispose();
                         //构建一个bitmap的绘图对象
                         Graphics g1 = Graphics.FromImage(bf2);
                         //绘制帧率文本
                         DrawText(cam, g1, new Rectangle(2, 5, 200, 30));
+                        g1.Dispose();
                     }
                     else
                     {

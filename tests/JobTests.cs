@@ -221,6 +221,11 @@ namespace CallBackMode.Tests
                     Assert.True(GreenYellowPixels(bmp) > 20);
                 }
 
+                // Each paint releases its bitmaps: two seconds of frames kept would take some 70 MB.
+                long before = Process.GetCurrentProcess().WorkingSet64;
+                App.Pump(2000);
+                Assert.InRange(Process.GetCurrentProcess().WorkingSet64 - before, long.MinValue, 30000000L);
+
                 // Selecting the same window again keeps the box ticked and the rate drawn.
                 MouseDown(pb, 5, 5);
                 Assert.True(app.Get<CheckBox>("ckShowFps").Checked);
