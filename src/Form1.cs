@@ -1128,6 +1128,11 @@ namespace CallBackMode
         /// <param name="e"></param>
         private void btSystemPropertyPage_Click(object sender, EventArgs e)
         {
+            if (mSelectedCam == null)
+            {
+                return;
+            }
+
             CysUvcLib.CallPropertyPage(mSelectedCam.mDevPtr, this.Handle);
         }
 
@@ -1340,7 +1345,10 @@ namespace CallBackMode
 
         private void cbSnapFileFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mSelectedCam.mSnapFormat = cbSnapFileFormat.Text;
+            if (mSelectedCam != null)
+            {
+                mSelectedCam.mSnapFormat = cbSnapFileFormat.Text;
+            }
         }
 
         private void btSnapDir_Click(object sender, EventArgs e)
@@ -1351,7 +1359,10 @@ namespace CallBackMode
             {
                 var directory = fileDialog.SelectedPath;
                 txtSnapDir.Text = directory;
-                mSelectedCam.mSnapDir = directory;
+                if (mSelectedCam != null)
+                {
+                    mSelectedCam.mSnapDir = directory;
+                }
             }
 
             fileDialog.Dispose();
@@ -1360,7 +1371,10 @@ namespace CallBackMode
         private void tbJpgQuality_Scroll(object sender, EventArgs e)
         {
             int val = tbJpgQuality.Value;
-            mSelectedCam.mJpgQuality = val;
+            if (mSelectedCam != null)
+            {
+                mSelectedCam.mJpgQuality = val;
+            }
             txtJpgQuality.Text = val.ToString();
         }
 
@@ -1456,6 +1470,11 @@ namespace CallBackMode
 
         private void btResetProp_Click(object sender, EventArgs e)
         {
+            if (mSelectedCam == null)
+            {
+                return;
+            }
+
             ResetAllProp(mSelectedCam.mDevPtr);
         }
 
@@ -1481,6 +1500,11 @@ namespace CallBackMode
         }
         private void btSaveProp_Click(object sender, EventArgs e)
         {
+            if (mSelectedCam == null)
+            {
+                return;
+            }
+
             SaveProperties(mSelectedCam.mDevPtr);
         }
 
@@ -1498,7 +1522,7 @@ namespace CallBackMode
                 }
             }
 
-            if (index < 0)
+            if (index < 0 || mSelectedCam == null)
             {
                 return;
             }
@@ -1532,7 +1556,7 @@ namespace CallBackMode
                 }
             }
 
-            if (index < 0)
+            if (index < 0 || mSelectedCam == null)
             {
                 return;
             }
@@ -1579,7 +1603,7 @@ namespace CallBackMode
                 }
             }
 
-            if (index < 0)
+            if (index < 0 || mSelectedCam == null)
             {
                 return;
             }
@@ -1613,7 +1637,7 @@ namespace CallBackMode
                 }
             }
 
-            if (index < 0)
+            if (index < 0 || mSelectedCam == null)
             {
                 return;
             }

@@ -269,6 +269,12 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // With no camera chosen, the format box and the quality slider change no camera.
+                app.Get<ComboBox>("cbSnapFileFormat").SelectedItem = ".png";
+                TrackBar quality = app.Get<TrackBar>("tbJpgQuality");
+                quality.Value = 90;
+                typeof(TrackBar).GetMethod("OnScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(quality, new object[] { EventArgs.Empty });
+                Assert.Equal("90", app.Get<TextBox>("txtJpgQuality").Text);
                 app.Stream(0);
                 foreach (string ext in new[] { ".bmp", ".png", ".jpg" })
                 {
@@ -372,6 +378,8 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // With no camera chosen the page button does nothing.
+                app.Click("btSystemPropertyPage");
                 app.Choose(0);
                 app.Click("btSystemPropertyPage");
                 Sdk.CysSetMediaType(app.Cam1, Sdk.Preview, Sdk.MJPG, 1920, 1080, false);
@@ -412,6 +420,11 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // With no camera chosen a slider or auto box sends nothing.
+                app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>("tabProp");
+                Press(app.Get<TrackCheckBar2>("tbBrightness"), false);
+                Press(app.Get<TrackCheckBar2>("tbExp"), true);
+                app.Get<TabControl>("tabMain").SelectedIndex = 0;
                 app.Stream(0);
                 app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>("tabProp");
                 Press(app.Get<TrackCheckBar2>("tbBrightness"), false);
@@ -426,6 +439,10 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // With no camera chosen the button does nothing.
+                app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>("tabProp");
+                app.Click("btResetProp");
+                app.Get<TabControl>("tabMain").SelectedIndex = 0;
                 app.Stream(0);
                 Sdk.CysSetProperty(app.Cam1, ProcAmp, Brightness, 30, 2);
                 Sdk.CysSetProperty(app.Cam1, ProcAmp, Whitebalance, 3000, 2);
@@ -452,6 +469,10 @@ namespace CallBackMode.Tests
         {
             using (App app = new App())
             {
+                // With no camera chosen the button does nothing.
+                app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>("tabProp");
+                app.Click("btSaveProp");
+                app.Get<TabControl>("tabMain").SelectedIndex = 0;
                 app.Stream(0);
                 Sdk.CysSetProperty(app.Cam1, ProcAmp, Brightness, 12, 2);
                 app.Get<TabControl>("tabMain").SelectedTab = app.Get<TabPage>("tabProp");
