@@ -225,8 +225,11 @@ namespace CallBackMode
             CysUvcLib.CloseDevice(cam.mDevPtr);
             // After removal, callbacks for this device pointer find no camera and are ignored.
             // mSelectedWnd must be set before this runs, because its PictureBox is invalidated
-            // below.
-            mOpenCams.Remove(cam);
+            // below. The lock keeps the camera threads' lookups from seeing the list mid-change.
+            lock (mOpenCams)
+            {
+                mOpenCams.Remove(cam);
+            }
 
             //释放缓存
             if (cam.mImgBuf != null)
@@ -277,8 +280,12 @@ namespace CallBackMode
             if (!CysUvcLib.OpenDevice(cam.mDevPtr))
             {
                 MessageBox.Show("打开设备失败，请检查连接！");
+                return;
             }
-            mOpenCams.Add(cam);//把新建的相机添加到已经打开的相机列表
+            lock (mOpenCams)
+            {
+                mOpenCams.Add(cam);//把新建的相机添加到已经打开的相机列表
+            }
         }
 
         /// <summary>
@@ -502,7 +509,11 @@ namespace CallBackMode
             }
 
             //相机
-            CamMe cam = mOpenCams.Find(x => x.mDevPtr == pCam);
+            CamMe cam;
+            lock (mOpenCams)
+            {
+                cam = mOpenCams.Find(x => x.mDevPtr == pCam);
+            }
             if (cam != null)
             {
                 // The same lock is taken in DisplayImage and GetSnapImageData. A frame is never
@@ -650,7 +661,11 @@ namespace CallBackMode
             }
 
             //相机
-            CamMe cam = mOpenCams.Find(x => x.mDevPtr == pCam);
+            CamMe cam;
+            lock (mOpenCams)
+            {
+                cam = mOpenCams.Find(x => x.mDevPtr == pCam);
+            }
             if (cam != null)
             {
                 Marshal.Copy(pBuffer, cam.mSnapBuf, 0, lBufferSize);
@@ -1206,15 +1221,18 @@ namespace CallBackMode
             else
             {
                 // The still arrives through StillDataCallback, which writes into cam.mSnapBuf and
-                // sets mEventSnap. The wait gives up after 5000 ms.
+                // sets mEventSnap. The wait gives up after 5000 ms, and then cx and cy stay 0.
                 CysUvcLib.TrigStill(pCam);
-                cam.mEventSnap.WaitOne(5000);
+                bool isStill = cam.mEventSnap.WaitOne(5000);
                 // mEventSnap is a ManualResetEvent and stays signaled until it is reset. Resetting
                 // here makes the next trigger wait for its own still.
                 cam.mEventSnap.Reset();
 
-                cx = w2;
-                cy = h2;
+                if (isStill)
+                {
+                    cx = w2;
+                    cy = h2;
+                }
             }
         }
 
@@ -1280,6 +1298,10 @@ namespace CallBackMode
             // Callers must pass cam.mSnapBuf here. On the trigger path StillDataCallback fills
             // cam.mSnapBuf directly, not the array passed in.
             GetSnapImageData(cam, cam.mSnapBuf, ref cx, ref cy);
+            if (cx == 0 || cy == 0)
+            {//没有收到静态图
+                return;
+            }
             Bitmap bf = BytesToImage(cx, cy, cam.mSnapBuf);
             if (bf == null)
             {
@@ -1497,6 +1519,7 @@ namespace CallBackMode
                 mSettingFilePath = pDlg.FileName;
                 WriteSetting(pCam, pDlg.FileName);
             }
+            pDlg.Dispose();
         }
         private void btSaveProp_Click(object sender, EventArgs e)
         {
@@ -2241,7 +2264,8 @@ namespace CallBackMode
             // The combo box text must follow the "w × h" form from IntResToString.
             StringResToInt(wszRes, ref cx, ref cy);
 
-            //1、停止预览
+            //1、停止预览: a stopped preview stays stopped after the change
+            bool isStreaming = CysUvcLib.GetVideoStatus(cam.mDevPtr) != 0;
             CysUvcLib.StopStreaming(cam.mDevPtr);
 
             //2、修改分辨率 
@@ -2254,7 +2278,10 @@ namespace CallBackMode
             CysUvcLib.SetMediaType(cam.mDevPtr, pinCategory, fmt, cx, cy, true);
 
             //3、启动预览
-            CysUvcLib.StartStreaming(cam.mDevPtr);
+            if (isStreaming)
+            {
+                CysUvcLib.StartStreaming(cam.mDevPtr);
+            }
         }
     }
 }
