@@ -134,7 +134,7 @@ namespace CallBackMode
 
         private void RefreshCams()
         {
-            StringBuilder wszOldDeviceId = new StringBuilder(260);
+            StringBuilder wszOldDeviceId = new StringBuilder(CysUvcLib.CYS_MAX_WSTR_SIZE);
             if (mSelectedCam != null)
             {
                 CysUvcLib.GetDisplayName(mSelectedCam.mDevPtr, wszOldDeviceId);
@@ -271,7 +271,7 @@ namespace CallBackMode
             int nOpenStatus = CysUvcLib.GetOpenStatus(cam.mDevPtr);
             // A camera already opened elsewhere is not added to mOpenCams. Callbacks for its
             // device pointer therefore find no camera and are dropped.
-            if (nOpenStatus == 1)
+            if (nOpenStatus == (int)CysUvcLib.OpenStatus.Opened)
             {//已经有别的进程把这个相机打开了
                 return;
             }
@@ -311,7 +311,7 @@ namespace CallBackMode
             // A camera already set up and streaming (chosen again, or by 刷新) keeps its buffers,
             // event and callbacks: its thread writes into them, and a buffer set to null below
             // would crash it.
-            if (cam.mImgBuf != null && CysUvcLib.GetVideoStatus(pCam) != 0)
+            if (cam.mImgBuf != null && CysUvcLib.GetVideoStatus(pCam) != (int)CysUvcLib.VideoStatus.Stoped)
             {
                 return;
             }
@@ -362,8 +362,8 @@ namespace CallBackMode
 
             //获取相机视频流状态
             int nVideoStatus = CysUvcLib.GetVideoStatus(pCam);
-            // 0 means not streaming and 1 means streaming, so the button toggles between the two.
-            if (nVideoStatus == 0)
+            // The button toggles between Stoped and Streaming.
+            if (nVideoStatus == (int)CysUvcLib.VideoStatus.Stoped)
             {//未启动视频流
                 Thread.Sleep(100);
                 //1、获取相机属性的默认值
@@ -385,7 +385,7 @@ namespace CallBackMode
                     btStartPreview.Text = "停止预览";
                 }
             }
-            else if (nVideoStatus == 1)
+            else if (nVideoStatus == (int)CysUvcLib.VideoStatus.Streaming)
             {//启动了video流
                 if (CysUvcLib.StopStreaming(pCam))
                 {
@@ -582,7 +582,7 @@ namespace CallBackMode
             }
 
             //相机video尚未启动，则不显示图像
-            if (0 == CysUvcLib.GetVideoStatus(cam.mDevPtr))
+            if ((int)CysUvcLib.VideoStatus.Stoped == CysUvcLib.GetVideoStatus(cam.mDevPtr))
             {
                 return;
             }
@@ -1106,7 +1106,7 @@ namespace CallBackMode
             }
 
             //检查录像状态
-            if (CysUvcLib.GetVideoStatus(pCam) == 3)
+            if (CysUvcLib.GetVideoStatus(pCam) == (int)CysUvcLib.VideoStatus.StreamingCapture)
             {//正在录像
                 if (CysUvcLib.StopRecording(pCam))
                 {
@@ -1818,13 +1818,13 @@ namespace CallBackMode
         /// <param name="cam"></param>
         private void RefreshCamVideoStatusUI(CamMe cam)
         {
-            int nStatus = 0;
+            int nStatus = (int)CysUvcLib.VideoStatus.Stoped;
             if (cam != null)
             {
                 nStatus = CysUvcLib.GetVideoStatus(cam.mDevPtr);
             }
 
-            if (nStatus == 0)
+            if (nStatus == (int)CysUvcLib.VideoStatus.Stoped)
             {//空
                 btStartPreview.Text = "启动预览";
             }
@@ -2105,13 +2105,13 @@ namespace CallBackMode
         /// index in mProcAmpControl. Entries must not be reordered, and the length must stay
         /// procAmpNum.
         /// </summary>
-        private string[] ProcAmpType = new string[14] {
+        private string[] ProcAmpType = new string[procAmpNum] {
         "Brightness", "Contrast","Hue", "Saturation","Sharpness", "Gamma", "ColorEnable",
         "Whitebalance", "BacklightCompensation",	"Gain", "Reserved1", "Reserved2", "Reserved3", "PowerLine"
         };
-        private string[] CamCtlType = (new string[7] {
+        private string[] CamCtlType = new string[camCtlNum] {
         "Pan","Tilt","Roll", "Zoom", "Exposure","Iris","Focus"
-        });
+        };
 
 
         #endregion
@@ -2265,7 +2265,7 @@ namespace CallBackMode
             StringResToInt(wszRes, ref cx, ref cy);
 
             //1、停止预览: a stopped preview stays stopped after the change
-            bool isStreaming = CysUvcLib.GetVideoStatus(cam.mDevPtr) != 0;
+            bool isStreaming = CysUvcLib.GetVideoStatus(cam.mDevPtr) != (int)CysUvcLib.VideoStatus.Stoped;
             CysUvcLib.StopStreaming(cam.mDevPtr);
 
             //2、修改分辨率 
