@@ -837,8 +837,7 @@ namespace CallBackMode
 
         private void INIWriteInt(string wszPath, string wszSection, string wszKey, int value)
         {
-            string tem = value.ToString();
-            INIWriteString(wszPath, wszSection, wszKey, tem);
+            INIWriteString(wszPath, wszSection, wszKey, value.ToString());
         }
 
         private void ReadSetting(IntPtr pCam, string wszSettingPath)
@@ -1173,7 +1172,7 @@ namespace CallBackMode
             CysUvcLib.GetCurrentMediaType(pCam, CysUvcLib.Pin_Preview, ref mediatype, ref cx, ref cy);
             string wszRes = IntResToString(cx, cy);
             string wszFormat = GUIDFormatToString(mediatype);
-            cbStreamingFormat.Text = (wszFormat);
+            cbStreamingFormat.Text = wszFormat;
             cbStreamingRes.Text = wszRes;
         }
         #endregion
@@ -1349,7 +1348,7 @@ namespace CallBackMode
             myEncoderParameters = new EncoderParameters(1);
 
             // Use the camera's configured compression quality
-            EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, (long)cam.mJpgQuality);
+            EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, cam.mJpgQuality);
             // The same quality value is passed whichever encoder was chosen.
             myEncoderParameters.Param[0] = myEncoderParameter;
             
@@ -2020,14 +2019,13 @@ namespace CallBackMode
         /// <param name="pb"></param>
         private void RefreshSelectedWnd(PictureBox pb)
         {
-            VideoWindow wnd = null;
             foreach (VideoWindow item in mVideoWindows)
             {
                 if (item.Pb.Equals(pb))
                 {
                     // Exactly one window ends up selected. mSelectedWnd is left unchanged if pb is
                     // not one of the preview windows.
-                    mSelectedWnd = wnd = item;
+                    mSelectedWnd = item;
                     if (!item.Selected)
                     {
                         item.Selected = true;
@@ -2203,11 +2201,11 @@ namespace CallBackMode
                 {
                     // The camera reports one entry per format/size pair. Each format and each
                     // resolution string is added only once.
-                    cbFormat.Items.Add((wszFormat));
+                    cbFormat.Items.Add(wszFormat);
 
                     if (outFormat == curFormat)
                     {
-                        cbFormat.Text = (wszFormat);
+                        cbFormat.Text = wszFormat;
                     }
                 }
 
