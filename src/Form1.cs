@@ -1020,16 +1020,16 @@ namespace CallBackMode
         private Bitmap BytesToImage(int width, int height, byte[] bgr24Data)
         {
             //BGR顺序
-            var bitmapData = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+            var bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 
-            var bmpData = bitmapData.LockBits(new Rectangle(Point.Empty, bitmapData.Size), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            var bmpData = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
             // Copies width × height × 3 bytes. For example, 640 × 480 gives 921,600 bytes, and the
             // source array must hold at least that many. At 47,250,000 bytes, mImgBuf covers sizes
             // such as 4096 × 3072 × 3 = 37,748,736.
             Marshal.Copy(bgr24Data, 0, bmpData.Scan0, width * height * 3);
-            bitmapData.UnlockBits(bmpData);
+            bitmap.UnlockBits(bmpData);
 
-            return bitmapData;
+            return bitmap;
         }
 
         private void DrawText(CamMe cam, Graphics g, Rectangle rc)
@@ -2230,9 +2230,9 @@ namespace CallBackMode
         /// <param name="cbPreviewFormat"></param>
         /// <param name="cbPreviewRes"></param>
         /// <param name="cbStillFormat"></param>
-        /// <param name="cbComStillRes"></param>
+        /// <param name="cbStillRes"></param>
         private void EnumMediaTypesToComBox(CamMe cam, System.Windows.Forms.ComboBox cbPreviewFormat, System.Windows.Forms.ComboBox cbPreviewRes,
-    System.Windows.Forms.ComboBox cbStillFormat, System.Windows.Forms.ComboBox cbComStillRes)
+    System.Windows.Forms.ComboBox cbStillFormat, System.Windows.Forms.ComboBox cbStillRes)
         {
             EnumPinMediTypesToComBox(cam, CysUvcLib.Pin_Preview, cbPreviewFormat, cbPreviewRes);
             EnumPinMediTypesToComBox(cam, CysUvcLib.Pin_Still, cbStillFormat, cbStillRes);
