@@ -113,7 +113,7 @@ namespace CallBackMode
             this.tabMain.SelectedIndex = 0;
             this.tabMain.Size = new System.Drawing.Size(306, 916);
             this.tabMain.TabIndex = 0;
-            this.tabMain.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.tabMain.SelectedIndexChanged += new System.EventHandler(this.tabMain_SelectedIndexChanged);
             // 
             // tabPage1
             // 

@@ -430,8 +430,8 @@ namespace CallBackMode
                 // names, which have no control.
                 if (mProcAmpControl[i] != null)
                 {
-                    mProcAmpControl[i].TrackValueChanged += new EventHandler(Form1_TrackValueChanged);
-                    mProcAmpControl[i].CheckedChanged += new EventHandler(Form1_CheckedChanged);
+                    mProcAmpControl[i].TrackValueChanged += new EventHandler(ProcAmp_TrackValueChanged);
+                    mProcAmpControl[i].CheckedChanged += new EventHandler(ProcAmp_CheckedChanged);
                 }
             }
             //镜头控制属性控件
@@ -445,8 +445,8 @@ namespace CallBackMode
             {
                 if (mCamCtlControl[i] != null)
                 {
-                    mCamCtlControl[i].TrackValueChanged += new EventHandler(Form1_TrackValueChanged1);
-                    mCamCtlControl[i].CheckedChanged += new EventHandler(Form1_CheckedChanged1);
+                    mCamCtlControl[i].TrackValueChanged += new EventHandler(CamCtl_TrackValueChanged);
+                    mCamCtlControl[i].CheckedChanged += new EventHandler(CamCtl_CheckedChanged);
                 }
             }
         }
@@ -1447,7 +1447,7 @@ namespace CallBackMode
             }
 
         }
-        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void tabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
             TabControl ctrl = sender as TabControl;
             if (ctrl.TabPages.IndexOf(tabProp) == ctrl.SelectedIndex && mSelectedCam != null)
@@ -1530,7 +1530,7 @@ namespace CallBackMode
             SaveProperties(mSelectedCam.mDevPtr);
         }
 
-        private void Form1_CheckedChanged1(object sender, EventArgs e)
+        private void CamCtl_CheckedChanged(object sender, EventArgs e)
         {
             oModule.Controls.TrackCheckBar2 ctrl = sender as oModule.Controls.TrackCheckBar2;
             int index = -1;
@@ -1564,7 +1564,7 @@ namespace CallBackMode
             }
         }
 
-        private void Form1_TrackValueChanged1(object sender, EventArgs e)
+        private void CamCtl_TrackValueChanged(object sender, EventArgs e)
         {
             oModule.Controls.TrackCheckBar2 ctrl = sender as oModule.Controls.TrackCheckBar2;
             int index = -1;
@@ -1611,7 +1611,7 @@ namespace CallBackMode
             }
         }
 
-        private void Form1_CheckedChanged(object sender, EventArgs e)
+        private void ProcAmp_CheckedChanged(object sender, EventArgs e)
         {
             oModule.Controls.TrackCheckBar2 ctrl = sender as oModule.Controls.TrackCheckBar2;
             int index = -1;
@@ -1630,7 +1630,7 @@ namespace CallBackMode
                 return;
             }
 
-            // Same rules as Form1_CheckedChanged1, applied to the VideoProcAmp properties.
+            // Same rules as CamCtl_CheckedChanged, applied to the VideoProcAmp properties.
             int flag = ctrl.Checked ? 1 : 2;
             int val = procAmp[index].val;
             if (flag == 1)
@@ -1645,7 +1645,7 @@ namespace CallBackMode
         }
   
 
-        private void Form1_TrackValueChanged(object sender, EventArgs e)
+        private void ProcAmp_TrackValueChanged(object sender, EventArgs e)
         {
             oModule.Controls.TrackCheckBar2 ctrl = sender as oModule.Controls.TrackCheckBar2;
             int index = -1;

@@ -72,8 +72,8 @@ namespace CallBackMode.Tests
         }
 
         [Theory]
-        [InlineData(0, 0, "tbBrightness", "Form1_TrackValueChanged")]
-        [InlineData(1, 0, "tbPan", "Form1_TrackValueChanged1")]
+        [InlineData(0, 0, "tbBrightness", "ProcAmp_TrackValueChanged")]
+        [InlineData(1, 0, "tbPan", "CamCtl_TrackValueChanged")]
         public void SliderRules(int type, int index, string name, string handler)
         {
             using (App app = new App())
